@@ -99,8 +99,7 @@ namespace MyMenu.config
         }
 
         /// <summary>
-        /// Assumes actions is not null; a ShowMenu loaded without children leaves it null and would
-        /// fail here.
+        /// A ShowMenu without children holds an empty array, so it saves as an empty list.
         /// </summary>
         static action[] toAction(ShowMenu action)
         {
