@@ -16,13 +16,15 @@ namespace MyMenu
 
             try
             {
-                Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 5000);
-                s.Connect(new IPEndPoint(IPAddress.Parse("127.0.0.1"), 5000));
+                using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
+                {
+                    s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 5000);
+                    s.Connect(new IPEndPoint(IPAddress.Parse("127.0.0.1"), 5000));
 
-                // Sends data.Length bytes, which matches the ASCII byte count since each character
-                // becomes one byte.
-                s.Send(UnicodeEncoding.ASCII.GetBytes(data), 0, data.Length, SocketFlags.None);
+                    // Sends data.Length bytes, which matches the ASCII byte count since each character
+                    // becomes one byte.
+                    s.Send(UnicodeEncoding.ASCII.GetBytes(data), 0, data.Length, SocketFlags.None);
+                }
             }
             catch (Exception e)
             {

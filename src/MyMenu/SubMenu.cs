@@ -120,6 +120,7 @@ namespace MyMenu
 				// Mutates shared state: after the first highlighted draw, unhighlighted items also
 				// fill with WhiteSmoke instead of the default control colour.
 				this.m_Gradient_Color2 = Color.WhiteSmoke;
+				linearGradientBrush.Dispose();
 				linearGradientBrush = new LinearGradientBrush(rectangle2, this.m_Gradient_Color1, this.m_Gradient_Color2, LinearGradientMode.Horizontal);
 				brush2 = linearGradientBrush;
 				brush4 = new SolidBrush(Color.FromArgb(255, 255, 210));
@@ -147,6 +148,7 @@ namespace MyMenu
 			{
                 var brush5 = new SolidBrush(this.m_leftColor);
 				e.Graphics.FillRectangle(brush5, rectangle);
+				brush5.Dispose();
 			}
 			
 			text = this.GetEffectiveText(item);
@@ -180,9 +182,11 @@ namespace MyMenu
 			
 			if (! ((MenuItem)sender).Enabled)
 			{
+				brush4.Dispose();
 				brush4 = new SolidBrush(Color.Gray);
 			}
 			
+			brush2.Dispose();
 			brush2 = new SolidBrush(e.ForeColor);
 			
 			text2 = this.GetShortCutText(item);
@@ -209,6 +213,10 @@ namespace MyMenu
                     e.Graphics.DrawLine(Pens.DarkGray, rectangle2.X, rectangle2.Y + (int)Math.Round(rectangle2.Height / 2.0), rectangle2.Width + rectangle.Width, rectangle2.Y + (int)Math.Round(rectangle2.Height / 2.0));
                 }
             }
+            brush2.Dispose();
+            brush3.Dispose();
+            brush4.Dispose();
+            stringFormat.Dispose();
         }
 		
 		protected void OnMeasureItem(object sender, MeasureItemEventArgs e)
@@ -237,6 +245,7 @@ namespace MyMenu
             // Width is text + 10 padding + 33 for the strip and margin + shortcut width; e.g. text
             // 60, shortcut 40+10 gives 60+10+33+50 = 153.
             e.ItemWidth = checked((int)Math.Round(e.Graphics.MeasureString(this.GetEffectiveText(item), this.m_Font, 10000, stringFormat).Width) + 10 + 33 + num);
+            stringFormat.Dispose();
         }
 		
 		private string GetEffectiveText(MenuItem item)

@@ -115,9 +115,11 @@ namespace MyMenu
 			
 			if (!((MenuItem)sender).Enabled)
 			{
+				brush4.Dispose();
 				brush4 = new SolidBrush(Color.Gray);
 			}
 			
+			brush2.Dispose();
 			brush2 = new SolidBrush(e.ForeColor);
 			
 			text = item.Text;
@@ -130,6 +132,10 @@ namespace MyMenu
 			stringFormat.LineAlignment = StringAlignment.Center;
 			
 			e.Graphics.DrawString(text, this.m_Font, brush4, rectangle2, stringFormat);
+			brush2.Dispose();
+			brush3.Dispose();
+			brush4.Dispose();
+			stringFormat.Dispose();
 		}
 		
 		protected void OnMeasureItem(object sender, MeasureItemEventArgs e)
@@ -143,6 +149,7 @@ namespace MyMenu
 			e.ItemHeight = checked((int)Math.Round((double)e.Graphics.MeasureString(this.GetEffectiveText(item), this.m_Font, 10000, stringFormat).Height));
 			// Width is the measured text less 3, tightening the gap between bar items.
 			e.ItemWidth = checked((int)Math.Round((double)e.Graphics.MeasureString(this.GetEffectiveText(item), this.m_Font, 10000, stringFormat).Width) - 3);
+			stringFormat.Dispose();
 		}
 		
 		private string GetEffectiveText(MenuItem item)

@@ -177,6 +177,9 @@ namespace MyMenu.Tests
                         read += received.Receive(buffer, read, buffer.Length - read, SocketFlags.None);
                     }
                     Assert.Equal("hello", Encoding.ASCII.GetString(buffer));
+                    // The sender closes its socket, so the listener reads the end of the data.
+                    received.ReceiveTimeout = 5000;
+                    Assert.Equal(0, received.Receive(buffer));
                 }
             }
             finally

@@ -58,9 +58,9 @@ namespace MyMenu.action
             start.FileName = command;
             start.Arguments = param;
 
-            // The Process handle is neither kept nor awaited, so the menu never learns when or
-            // whether the program finished.
-            Process.Start(start);
+            // The Process handle is released at once and never awaited, so the menu never learns
+            // when or whether the program finished.
+            Process.Start(start)?.Dispose();
         }
     }
 }

@@ -56,10 +56,14 @@ namespace MyMenu.config
         {
             XmlSerializer ser = new XmlSerializer(typeof(action));
             TextWriter writer = new StreamWriter(path);
-
-            ser.Serialize(writer, toAction(action));
-
-            writer.Close();
+            try
+            {
+                ser.Serialize(writer, toAction(action));
+            }
+            finally
+            {
+                writer.Close();
+            }
         }
         #region reverse
         /// <summary>
