@@ -19,8 +19,7 @@ namespace MyMenu
         /// </summary>
         public static int toGUIDialogMenu(ShowMenu action) 
         {
-            GUIDialogMenu guiMenu = null;
-            guiMenu = (GUIDialogMenu)GUIWindowManager.GetWindow((int)GUIWindow.Window.WINDOW_DIALOG_MENU);
+            GUIDialogMenu guiMenu = (GUIDialogMenu)GUIWindowManager.GetWindow((int)GUIWindow.Window.WINDOW_DIALOG_MENU);
             
             if (guiMenu == null) 
             {
@@ -53,12 +52,12 @@ namespace MyMenu
         }
 
         /// <summary>
-        /// Uses window id 100 directly and casts it; a missing dialog throws rather than returning
+        /// Casts the Yes/No dialog window directly; a missing dialog throws rather than returning
         /// false.
         /// </summary>
         public static bool toGuiDialogYesNo(string question)
         {
-            GUIDialogYesNo guiYesNo = (GUIDialogYesNo)GUIWindowManager.GetWindow(100);
+            GUIDialogYesNo guiYesNo = (GUIDialogYesNo)GUIWindowManager.GetWindow((int)GUIWindow.Window.WINDOW_DIALOG_YES_NO);
             guiYesNo.SetHeading("Confirmation");
             guiYesNo.SetLine(1, question);
             guiYesNo.DoModal(GUIWindowManager.ActiveWindow);

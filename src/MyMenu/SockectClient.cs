@@ -23,7 +23,7 @@ namespace MyMenu
 
                     // Sends data.Length bytes, which matches the ASCII byte count since each character
                     // becomes one byte.
-                    s.Send(UnicodeEncoding.ASCII.GetBytes(data), 0, data.Length, SocketFlags.None);
+                    s.Send(Encoding.ASCII.GetBytes(data), 0, data.Length, SocketFlags.None);
                 }
             }
             catch (Exception e)
