@@ -29,10 +29,6 @@ namespace MyMenu
 			this.m_Gradient_Color2 = Control.DefaultBackColor;
 			this.m_leftColor = Color.FromArgb(207, 207, 160);
 			this.m_BkColor = Color.FromArgb(230, 230, 246);
-			this.m_Gradient_Color1 = Color.FromArgb(72, 85, 235);
-			this.m_Gradient_Color2 = Control.DefaultBackColor;
-			this.m_leftColor = Color.FromArgb(207, 207, 160);
-			this.m_BkColor = Color.FromArgb(230, 230, 246);
 		}
 		
 		/// <summary>
@@ -41,8 +37,6 @@ namespace MyMenu
 		/// </summary>
 		public void Init(Menu menu)
 		{
-			MenuItem menuItem = default(MenuItem);
-			
 			if (menu != null) {
                 // Only a fallback for measuring; OnDrawItem replaces it with e.Font on every
                 // paint.
@@ -57,10 +51,9 @@ namespace MyMenu
                 }
                 else
                 {
-                    foreach (MenuItem menuItem_loopVariable in menu.MenuItems)
+                    foreach (MenuItem menuItem in menu.MenuItems)
                     {
-                        menuItem = menuItem_loopVariable;
-                        if (checked(menuItem.MenuItems.Count) > 0)
+                        if (menuItem.MenuItems.Count > 0)
                         {
                             this.HandleChildMenuItems(menuItem);
                         }
@@ -85,14 +78,11 @@ namespace MyMenu
 		/// </summary>
 		private void HandleChildMenuItems(Menu popupMenu)
 		{
-			MenuItem item = default(MenuItem);
-			
-			foreach (MenuItem item_loopVariable in popupMenu.MenuItems)
+			foreach (MenuItem item in popupMenu.MenuItems)
 			{
-				item = item_loopVariable;
 				this.MakeItemOwnerDraw(item);
 
-                if (checked(item.MenuItems.Count) > 0)
+                if (item.MenuItems.Count > 0)
 				{
 					this.HandleChildMenuItems(item);
 				}
@@ -114,7 +104,7 @@ namespace MyMenu
             string text2;
             Brush brush4;
 			
-			if (((e.State & DrawItemState.Selected) != 0 | (e.State & DrawItemState.HotLight) != 0) & ((MenuItem)sender).Enabled)
+			if (((e.State & DrawItemState.Selected) != 0 | (e.State & DrawItemState.HotLight) != 0) & item.Enabled)
 			{
                 var linearGradientBrush = new LinearGradientBrush(rectangle2, this.m_Gradient_Color2, this.m_Gradient_Color1, LinearGradientMode.Horizontal);
 				// Mutates shared state: after the first highlighted draw, unhighlighted items also
@@ -153,7 +143,6 @@ namespace MyMenu
 			
 			text = this.GetEffectiveText(item);
 			
-			ToolBarButton toolBarButton = default(ToolBarButton);
 			RectangleF rectangle3;
 
             // Match is by exact, case-sensitive text equality, so a toolbar button labelled
@@ -161,9 +150,8 @@ namespace MyMenu
             // spot.
             if (toolBar1 != null)
             {
-                foreach (ToolBarButton toolBarButton_loopVariable in toolBar1.Buttons)
+                foreach (ToolBarButton toolBarButton in toolBar1.Buttons)
                 {
-                    toolBarButton = toolBarButton_loopVariable;
                     if (Operators.CompareString(toolBarButton.Text, text, TextCompare: false) == 0)
                     {
                         checked
@@ -180,7 +168,7 @@ namespace MyMenu
 			stringFormat.HotkeyPrefix = HotkeyPrefix.Show;
 			stringFormat.LineAlignment = StringAlignment.Center;
 			
-			if (! ((MenuItem)sender).Enabled)
+			if (! item.Enabled)
 			{
 				brush4.Dispose();
 				brush4 = new SolidBrush(Color.Gray);
@@ -193,7 +181,7 @@ namespace MyMenu
 
             if (Operators.CompareString(text, "-", TextCompare: false) != 0)
             {
-                rectangle3 = new RectangleF((float)checked(rectangle2.X + 10), (float)rectangle2.Y, (float)rectangle2.Width, (float)rectangle2.Height);
+                rectangle3 = new RectangleF(checked(rectangle2.X + 10), rectangle2.Y, rectangle2.Width, rectangle2.Height);
                 e.Graphics.DrawString(text, this.m_Font, brush4, rectangle3, stringFormat);
                 if (item.Shortcut != Shortcut.None)
                 {
@@ -234,7 +222,7 @@ namespace MyMenu
 			}
 			else
 			{
-                e.ItemHeight = checked((int)Math.Round((double)(e.Graphics.MeasureString(this.GetEffectiveText(item), this.m_Font, 10000, stringFormat).Height + 5f)));
+                e.ItemHeight = checked((int)Math.Round(e.Graphics.MeasureString(this.GetEffectiveText(item), this.m_Font, 10000, stringFormat).Height + 5f));
 			}
 
             var num = 0;
@@ -250,11 +238,7 @@ namespace MyMenu
 		
 		private string GetEffectiveText(MenuItem item)
 		{
-			string text;
-			
-			text = item.Text;
-			
-			return text;
+			return item.Text;
 		}
 		
 		// Retrieves the shortcut for the specified menu item.
@@ -266,7 +250,7 @@ namespace MyMenu
 			int num2 = 0;
 			int inserted = 0;
 			
-			var text = ((Enum)item.Shortcut).ToString();
+			var text = item.Shortcut.ToString();
 			
 			var text3 = text;
 			

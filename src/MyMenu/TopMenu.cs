@@ -28,10 +28,6 @@ namespace MyMenu
 			this.m_Gradient_Color2 = Control.DefaultBackColor;
 			this.m_leftColor = Color.FromArgb(207, 207, 160);
 			this.m_BkColor = Color.FromArgb(230, 230, 246);
-			this.m_Gradient_Color1 = Color.FromArgb(72, 85, 235);
-			this.m_Gradient_Color2 = Control.DefaultBackColor;
-			this.m_leftColor = Color.FromArgb(207, 207, 160);
-			this.m_BkColor = Color.FromArgb(230, 230, 246);
 		}
 		
 		/// <summary>
@@ -47,9 +43,8 @@ namespace MyMenu
                     this.m_Font = new Font("tahoma", 8f);
                 }
 
-                foreach (MenuItem menuItem_loopVariable in menu.MenuItems)
+                foreach (MenuItem menuItem in menu.MenuItems)
                 {
-                    var menuItem = menuItem_loopVariable;
                     this.MakeItemOwnerDraw(menuItem);
                 }
             }
@@ -81,7 +76,7 @@ namespace MyMenu
             StringFormat stringFormat;
             Brush brush4;
 
-            if (((e.State & DrawItemState.Selected) != 0 | (e.State & DrawItemState.HotLight) != 0) & ((MenuItem)sender).Enabled)
+            if (((e.State & DrawItemState.Selected) != 0 | (e.State & DrawItemState.HotLight) != 0) & item.Enabled)
 			{
 				
 				// Once set, every later unhighlighted paint in this instance uses WhiteSmoke for
@@ -113,7 +108,7 @@ namespace MyMenu
 			
 			stringFormat.HotkeyPrefix = HotkeyPrefix.Show;
 			
-			if (!((MenuItem)sender).Enabled)
+			if (!item.Enabled)
 			{
 				brush4.Dispose();
 				brush4 = new SolidBrush(Color.Gray);
@@ -124,7 +119,7 @@ namespace MyMenu
 			
 			text = item.Text;
 			
-			rectangle2 = new RectangleF((float)rectangle.X, (float)rectangle.Y, (float)rectangle.Width, (float)rectangle.Height);
+			rectangle2 = new RectangleF(rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height);
 			
 			// Centring both ways keeps the label in the middle of whatever width the menu bar
 			// allots.
@@ -146,23 +141,20 @@ namespace MyMenu
 			
 			stringFormat.HotkeyPrefix = HotkeyPrefix.Show;
 			
-			e.ItemHeight = checked((int)Math.Round((double)e.Graphics.MeasureString(this.GetEffectiveText(item), this.m_Font, 10000, stringFormat).Height));
+			e.ItemHeight = checked((int)Math.Round(e.Graphics.MeasureString(this.GetEffectiveText(item), this.m_Font, 10000, stringFormat).Height));
 			// Width is the measured text less 3, tightening the gap between bar items.
-			e.ItemWidth = checked((int)Math.Round((double)e.Graphics.MeasureString(this.GetEffectiveText(item), this.m_Font, 10000, stringFormat).Width) - 3);
+			e.ItemWidth = checked((int)Math.Round(e.Graphics.MeasureString(this.GetEffectiveText(item), this.m_Font, 10000, stringFormat).Width) - 3);
 			stringFormat.Dispose();
 		}
 		
 		private string GetEffectiveText(MenuItem item)
 		{
-			string text;
-			
-			text = item.Text;
 			// Items showing a shortcut measure as an empty string, giving them minimal size;
 			// others measure their own text.
 			if (! (item.ShowShortcut & !(item.Shortcut == Shortcut.None)))
 			{
 				
-				return text;
+				return item.Text;
 			}
 			else
 			{
