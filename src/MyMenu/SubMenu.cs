@@ -94,15 +94,15 @@ namespace MyMenu
 			// Measuring later uses whatever font the last draw left here, not the tahoma fallback.
 			this.m_Font = e.Font;
 
-            Brush brush3 = null;
-            Brush brush2;
+            Brush backgroundBrush = null;
+            Brush highlightBrush;
             var item = (MenuItem)sender;
             Rectangle rectangle;
             string text;
             Rectangle rectangle2 = e.Bounds;
             StringFormat stringFormat;
             string text2;
-            Brush brush4;
+            Brush textBrush;
 			
 			if (((e.State & DrawItemState.Selected) != 0 | (e.State & DrawItemState.HotLight) != 0) & item.Enabled)
 			{
@@ -112,15 +112,15 @@ namespace MyMenu
 				this.m_Gradient_Color2 = Color.WhiteSmoke;
 				linearGradientBrush.Dispose();
 				linearGradientBrush = new LinearGradientBrush(rectangle2, this.m_Gradient_Color1, this.m_Gradient_Color2, LinearGradientMode.Horizontal);
-				brush2 = linearGradientBrush;
-				brush4 = new SolidBrush(Color.FromArgb(255, 255, 210));
-				brush3 = brush2;
+				highlightBrush = linearGradientBrush;
+				textBrush = new SolidBrush(Color.FromArgb(255, 255, 210));
+				backgroundBrush = highlightBrush;
 			}
 			else
 			{
-				brush2 = new SolidBrush(this.m_Gradient_Color2);
-				brush4 = new SolidBrush(Color.Black);
-                brush3 = new LinearGradientBrush(rectangle2, Color.White, this.m_BkColor, LinearGradientMode.Horizontal);
+				highlightBrush = new SolidBrush(this.m_Gradient_Color2);
+				textBrush = new SolidBrush(Color.Black);
+                backgroundBrush = new LinearGradientBrush(rectangle2, Color.White, this.m_BkColor, LinearGradientMode.Horizontal);
 			}
 			
 			rectangle = rectangle2;
@@ -130,15 +130,15 @@ namespace MyMenu
 			rectangle2.X = checked(rectangle2.X + rectangle.Width);
 			rectangle2.Width = checked(rectangle2.Width - rectangle.Width);
 			
-			e.Graphics.FillRectangle(brush3, rectangle2);
+			e.Graphics.FillRectangle(backgroundBrush, rectangle2);
 			
 			// The strip is painted only when not selected, so a selected item keeps whatever was
 			// drawn there before.
 			if ((e.State & DrawItemState.Selected) == 0)
 			{
-                var brush5 = new SolidBrush(this.m_leftColor);
-				e.Graphics.FillRectangle(brush5, rectangle);
-				brush5.Dispose();
+                var stripBrush = new SolidBrush(this.m_leftColor);
+				e.Graphics.FillRectangle(stripBrush, rectangle);
+				stripBrush.Dispose();
 			}
 			
 			text = this.GetEffectiveText(item);
@@ -170,26 +170,26 @@ namespace MyMenu
 			
 			if (! item.Enabled)
 			{
-				brush4.Dispose();
-				brush4 = new SolidBrush(Color.Gray);
+				textBrush.Dispose();
+				textBrush = new SolidBrush(Color.Gray);
 			}
 			
-			brush2.Dispose();
-			brush2 = new SolidBrush(e.ForeColor);
+			highlightBrush.Dispose();
+			highlightBrush = new SolidBrush(e.ForeColor);
 			
 			text2 = this.GetShortCutText(item);
 
             if (Operators.CompareString(text, "-", TextCompare: false) != 0)
             {
                 rectangle3 = new RectangleF(checked(rectangle2.X + 10), rectangle2.Y, rectangle2.Width, rectangle2.Height);
-                e.Graphics.DrawString(text, this.m_Font, brush4, rectangle3, stringFormat);
+                e.Graphics.DrawString(text, this.m_Font, textBrush, rectangle3, stringFormat);
                 if (item.Shortcut != Shortcut.None)
                 {
                     // Shortcut text is right-aligned 20 pixels short of the edge, using the same
                     // rectangle that starts 10 pixels after the strip.
                     rectangle3.Width = rectangle3.Width - 20f;
                     stringFormat.Alignment = StringAlignment.Far;
-                    e.Graphics.DrawString(text2, this.m_Font, brush4, rectangle3, stringFormat);
+                    e.Graphics.DrawString(text2, this.m_Font, textBrush, rectangle3, stringFormat);
                 }
             }
             else
@@ -201,9 +201,9 @@ namespace MyMenu
                     e.Graphics.DrawLine(Pens.DarkGray, rectangle2.X, rectangle2.Y + (int)Math.Round(rectangle2.Height / 2.0), rectangle2.Width + rectangle.Width, rectangle2.Y + (int)Math.Round(rectangle2.Height / 2.0));
                 }
             }
-            brush2.Dispose();
-            brush3.Dispose();
-            brush4.Dispose();
+            highlightBrush.Dispose();
+            backgroundBrush.Dispose();
+            textBrush.Dispose();
             stringFormat.Dispose();
         }
 		

@@ -67,14 +67,14 @@ namespace MyMenu
             // the tahoma fallback.
             this.m_Font = e.Font;
 
-            Brush brush3 = null;
-            Brush brush2;
+            Brush backgroundBrush = null;
+            Brush highlightBrush;
             var item = (MenuItem)sender;
             string text;
             Rectangle rectangle = e.Bounds;
             RectangleF rectangle2;
             StringFormat stringFormat;
-            Brush brush4;
+            Brush textBrush;
 
             if (((e.State & DrawItemState.Selected) != 0 | (e.State & DrawItemState.HotLight) != 0) & item.Enabled)
 			{
@@ -86,23 +86,23 @@ namespace MyMenu
 				// Peak colour at the middle, fading to WhiteSmoke at both edges.
 				linearGradientBrush.SetBlendTriangularShape(0.5f, 1f);
 				
-				brush2 = linearGradientBrush;
+				highlightBrush = linearGradientBrush;
 				
-				brush4 = new SolidBrush(Color.FromArgb(255, 255, 210));
+				textBrush = new SolidBrush(Color.FromArgb(255, 255, 210));
 				
-				brush3 = brush2;
+				backgroundBrush = highlightBrush;
 			}
 			else
 			{
 				
-				brush2 = new SolidBrush(this.m_Gradient_Color2);
+				highlightBrush = new SolidBrush(this.m_Gradient_Color2);
 				
-				brush4 = new SolidBrush(Color.Black);
+				textBrush = new SolidBrush(Color.Black);
 				
-				brush3 = new SolidBrush(Control.DefaultBackColor);
+				backgroundBrush = new SolidBrush(Control.DefaultBackColor);
 			}
 			
-			e.Graphics.FillRectangle(brush3, rectangle);
+			e.Graphics.FillRectangle(backgroundBrush, rectangle);
 			
 			stringFormat = new StringFormat();
 			
@@ -110,12 +110,12 @@ namespace MyMenu
 			
 			if (!item.Enabled)
 			{
-				brush4.Dispose();
-				brush4 = new SolidBrush(Color.Gray);
+				textBrush.Dispose();
+				textBrush = new SolidBrush(Color.Gray);
 			}
 			
-			brush2.Dispose();
-			brush2 = new SolidBrush(e.ForeColor);
+			highlightBrush.Dispose();
+			highlightBrush = new SolidBrush(e.ForeColor);
 			
 			text = item.Text;
 			
@@ -126,10 +126,10 @@ namespace MyMenu
 			stringFormat.Alignment = StringAlignment.Center;
 			stringFormat.LineAlignment = StringAlignment.Center;
 			
-			e.Graphics.DrawString(text, this.m_Font, brush4, rectangle2, stringFormat);
-			brush2.Dispose();
-			brush3.Dispose();
-			brush4.Dispose();
+			e.Graphics.DrawString(text, this.m_Font, textBrush, rectangle2, stringFormat);
+			highlightBrush.Dispose();
+			backgroundBrush.Dispose();
+			textBrush.Dispose();
 			stringFormat.Dispose();
 		}
 		
